@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using k9relatedgames;
 using UnityEngine;
 using UnityEngine.UI;
 using BriviRel;

@@ -1,4 +1,3 @@
-using k9relatedgames;
 using UnityEngine;
 using UnityEngine.UI;
 using BriviRel;

@@ -1,7 +1,5 @@
 using UnityEngine;
-using KAttribitionManagerX;
 using System;
-using K9AppsFlayer;
 using K9DatabaseKey;
 using K9Games;
 

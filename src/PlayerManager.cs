@@ -1,4 +1,3 @@
-using k9relatedgames;
 using UnityEngine;
 
 public class PlayerManager : MonoBehaviour
@@ -91,8 +90,8 @@ public class PlayerManager : MonoBehaviour
     internal static string shareMsgAndroid = "";
     internal static string shareMsgiOS = "";
 
-    internal static int dressIndx = -1;
-    internal static int hairIndx = -1;
+    internal static int dressIndx = 0;
+    internal static int hairIndx = 0;
     internal static int bgIndx = -1;
     internal static int awardIndx = -1;
     internal static int braceletIndx = -1;

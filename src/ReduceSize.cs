@@ -1,4 +1,3 @@
-using k9Headquarter.AdsBlock;
 using UnityEngine;
 
 public class ReduceSize : MonoBehaviour {

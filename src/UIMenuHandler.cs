@@ -218,7 +218,7 @@ public class UIMenuHandler : MonoBehaviour
 
         PlayerManager.NativeType = PlayerManager.NativePopType.RatingButton;
   
-        WelveRa.MobileNativeRequest.NativeRequest();
+        K9Games.MobileNativeRequest.NativeRequest();
     }
 
     public void ScreenShotButtonClick()
