@@ -67,6 +67,7 @@ static class Scenes
     {
         var tool = Obj(name, null, x, y, 60);
         tool.tag = tag;
+        tool.AddComponent<Image>();
         tool.AddComponent<ReduceSize>();
         Obj(name + "Tip", tool.transform, 0, 0, 20);
         return tool;
@@ -163,9 +164,10 @@ static class Scenes
 
     static void Spa()
     {
-        var snap = Pages(4);
+        Pages(4);
         var spa = Obj("SpaMaskChanger").AddComponent<SpaMaskChanger>();
-        spa.horizontalMovement = snap.GetComponent<ScrollRect>();
+        spa.horizontalMovement = Obj("horizontalMovement", null, 0, -850, 1000).AddComponent<ScrollRect>();
+        spa.horizontalMovement.content = (RectTransform)Obj("toolsContent", spa.horizontalMovement.transform).transform;
         spa.DrawArea_1 = Img("DrawArea_1", null, -256, 0, 512, SpaOverlay);
         spa.DrawArea_1.rectTransform.pivot = Vector2.zero;
         spa.DrawArea_1.tag = "Shower";
@@ -345,7 +347,7 @@ static class Scenes
 
         Obj("PinchZoomPan").AddComponent<PinchZoomPan>().canvas = Obj("canvas").AddComponent<Canvas>();
         Obj("NativeSharehandler").AddComponent<NativeSharehandler>();
-        Obj("Main Camera").AddComponent<Camera>();
+        Obj("MainCamera").AddComponent<Camera>();
         Obj("GameManager").AddComponent<GameManager>().bottomPanels =
             new[] { (RectTransform)Obj("bottomPanels0", null, 0, -850, 200).transform };
         Menu();

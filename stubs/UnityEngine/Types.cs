@@ -20,7 +20,7 @@ namespace UnityEngine
             t = Mathf.Clamp(t, 0f, 1f);
             return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
         }
-        public override string ToString() => FormattableString.Invariant($"({x:0.##},{y:0.##})");
+        public override string ToString() => FormattableString.Invariant($"({x + 0f:0.##},{y + 0f:0.##})");
     }
 
     public struct Vector3
