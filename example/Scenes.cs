@@ -250,7 +250,7 @@ static class Scenes
         blush.foundationSprits = Shades("Blush", 4, 256);
         blush.brushSprits = Shades("BlushBrush", 4);
         blush.foundationGO = Many("Blush", 4, (n, i) => LongPress(n, i * 100 - 150, -850, () => blush.LongButtonPress(i)));
-        blush.foundationEndAnimPos = (RectTransform)Obj("foundationEndAnimPos", null, -400, -700).transform;
+        blush.foundationEndAnimPos = (RectTransform)Obj("foundationEndAnimPos", null, -400, -650).transform;
 
         var lashes = Obj("EyeLeashesMakeupChanger").AddComponent<EyeLeashesMakeupChanger>();
         lashes.stopHorizontalMovement = snap;
@@ -261,7 +261,7 @@ static class Scenes
         lashes.EyelashesSprite = Shades("Lashes", 4, 256);
         lashes.EyeLashesBrushSprite = Shades("LashesBrush", 4);
         lashes.EyeLashesButtons = Many("Lashes", 4, (n, i) => LongPress(n, i * 100 - 150, -850, () => lashes.LongButtonPressed(i)));
-        lashes.EyeLinerEndAnimPos = (RectTransform)Obj("EyeLinerEndAnimPos", null, -400, -700).transform;
+        lashes.EyeLinerEndAnimPos = (RectTransform)Obj("EyeLinerEndAnimPos", null, -400, -650).transform;
 
         var shadow = Obj("EyeShadowMakeupChanger").AddComponent<EyeShadowMakeupChanger>();
         shadow.stopHorizontalMovement = snap;
@@ -272,7 +272,7 @@ static class Scenes
         shadow.ShadowSprite = Shades("Shadow", 4, 256);
         shadow.eyeBrushSprits = Shades("ShadowBrush", 4);
         shadow.eyeShadowImage = Many("Shadow", 4, (n, i) => LongPress(n, i * 100 - 150, -850, () => shadow.LongButtonPressed(i)));
-        shadow.EyeShadowEndAnimPos = (RectTransform)Obj("EyeShadowEndAnimPos", null, -400, -700).transform;
+        shadow.EyeShadowEndAnimPos = (RectTransform)Obj("EyeShadowEndAnimPos", null, -400, -650).transform;
 
         var lip = Obj("LipStickMakeupChanger").AddComponent<LipStickMakeupChanger>();
         lip.stopHorizontalMovement = snap;
@@ -283,7 +283,7 @@ static class Scenes
         lip.LipSprites = Shades("Lip", 4, 256);
         lip.LipStickSprite = Shades("LipStick", 4);
         lip.OriginalLipstickButtons = Many("Lip", 4, (n, i) => LongPress(n, i * 100 - 150, -850, () => lip.LongButtonPress(i)));
-        lip.LipstickPos = (RectTransform)Obj("LipstickPos", null, -400, -700).transform;
+        lip.LipstickPos = (RectTransform)Obj("LipstickPos", null, -400, -650).transform;
 
         var tools = Obj("ButtonToolSelection").AddComponent<ButtonToolSelection>();
         tools.InventoryPanelSelection = Many("InventoryPanelSelection", 5, (n, i) => Obj(n, null, 450, 0, 150, false));
