@@ -30,6 +30,7 @@ namespace GoogleMobileAds.Api
         public void Destroy() => Console.WriteLine($"Banner destroyed {adUnitId}");
     }
 
+    /// <summary>A full-screen ad: a request fills it at once, and showing it uses it up.</summary>
     public class InterstitialAd
     {
         readonly string adUnitId;
@@ -41,22 +42,12 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             loaded = false;
-            Console.WriteLine($"Interstitial shown {adUnitId}");
+            Console.WriteLine($"{(this is RewardedAd ? "Rewarded ad" : "Interstitial")} shown {adUnitId}");
         }
     }
 
-    public class RewardedAd
+    public class RewardedAd : InterstitialAd
     {
-        readonly string adUnitId;
-        bool loaded;
-
-        public RewardedAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) => loaded = true;
-        public bool IsLoaded() => loaded;
-        public void Show()
-        {
-            loaded = false;
-            Console.WriteLine($"Rewarded ad shown {adUnitId}");
-        }
+        public RewardedAd(string adUnitId) : base(adUnitId) { }
     }
 }
