@@ -13,6 +13,8 @@ public class K9NativeSystem : MonoBehaviour
 			Instance = this;
 			DontDestroyOnLoad (this);
 			PlayerManager.IsOneTimeRatingLoad = true;
+			if (DatabaseScript.GetData (DatabaseKey.KAppInstalledDate) == string.Empty)
+				DatabaseScript.SetData (DatabaseKey.KAppInstalledDate, DateTime.Now.ToString ("dd-MM-yyyy"), true);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using UnityEngine;
 
@@ -17,6 +18,13 @@ public class NativeSharehandler : MonoBehaviour
 
     public void CaptureScreenShot()
     {
+        StartCoroutine(CRSaveScreenShot());
+    }
+
+    // The screen holds the frame only once it is drawn, so read it at the frame's end.
+    IEnumerator CRSaveScreenShot()
+    {
+        yield return new WaitForEndOfFrame();
         Texture2D screen = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         screen.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         screen.Apply();

@@ -52,7 +52,7 @@ public class PlayerManager : MonoBehaviour
             headwearsIndex = -1,
             glovesIndex = -1;
 
-    internal static int MakeUpSelectedIndex = -1, DressUpSelectedIndex = -1, SpaSelectedIndex = 0;
+    internal static int MakeUpSelectedIndex = -1, DressUpSelectedIndex = -1, SpaSelectedIndex = -1;
     internal static bool isZoomEnable = true;
     internal static int DressUpButtonSelectedIndex = -1;
     public enum SceneNames

@@ -198,6 +198,8 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
         }
         else {
             // Fresh visit: start on the Inspector's startingPage.
+            if (SceneManager.GetActiveScene().name == PlayerManager.SceneNames.Spa.ToString())
+                PlayerManager.SpaSelectedIndex = startingPage;
             ManagePagePositions();
             ManagePage(startingPage);
             startPageSelection();

@@ -82,12 +82,16 @@ public class SpaTests
         var game = Spa(paint.Concat(new[] { "ScrollSnapRectScript.SpaNextButton", "wait 1", "show content", "show DrawArea_1",
             "ScrollSnapRectScript.SpaPreviousButton", "wait 1", "ScrollSnapRectScript.SpaPreviousButton", "wait 1", "show content" })
             .Concat(Enumerable.Repeat("ScrollSnapRectScript.SpaNextButton\nwait 1", 4)).Append("show content").Concat(paint)
-            .Concat(new[] { "ScrollSnapRectScript.SpaNextButton", "wait 1", "show content", "show DrawArea_1", "show Buttons0" }).ToArray());
+            .Concat(new[] { "ScrollSnapRectScript.SpaNextButton", "wait 1", "show content", "show DrawArea_1", "show Buttons0",
+                "UIMenuHandler.NextButtonClick Makeup", "wait 2", "UIMenuHandler.PrivousButtonClick Spa", "wait 2",
+                "ScrollSnapRectScript.SpaNextButton", "wait 1", "show content" }).ToArray());
         Assert.Contains("pos=(540,0)", game.Show("content", 0));
         Assert.Contains("painted=0", game.Show("DrawArea_1", 0));
         Assert.Contains("pos=(1620,0)", game.Show("content", 1));
         Assert.Contains("pos=(-1620,0)", game.Show("content", 2));
         Assert.Contains("pos=(-1620,0)", game.Show("content", 3));
+        // A return visit starts afresh on page 0, and Next moves one page from there.
+        Assert.Contains("pos=(540,0)", game.Show("content"));
         Assert.DoesNotContain("painted=0", game.Show("DrawArea_1"));
         Assert.Contains("active=True", game.Show("Buttons0"));
     }

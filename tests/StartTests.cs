@@ -110,9 +110,10 @@ public class StartTests
     [Fact]
     public void Compulsory_rating_asks_until_this_version_is_rated()
     {
-        var game = Game.Launch("K9NativeSystem.IsRateUsAgain false", "K9NativeSystem.NotPlayingUntilRateUs", "answer 0",
-            "K9NativeSystem.NotPlayingUntilRateUs", "K9NativeSystem.IsRateUsAgain true");
-        Assert.Equal(new[] { "=> True", "=> False", "=> True", "=> False" }, game.Lines("=>"));
+        var game = Game.Launch("K9NativeSystem.IsRateUsAgain false", "K9NativeSystem.IsRateUsAgain true", "K9NativeSystem.NotPlayingUntilRateUs",
+            "answer 0", "K9NativeSystem.NotPlayingUntilRateUs", "K9NativeSystem.IsRateUsAgain true");
+        // Installed today: only the store asks at once.
+        Assert.Equal(new[] { "=> False", "=> True", "=> False", "=> True", "=> False" }, game.Lines("=>"));
         Assert.Equal(new[] { "Dialog Rate  | Rate Game 5 star and write your review, that would help us a lot. | [0] Rate Now!" }, game.Lines("Dialog"));
     }
 
