@@ -160,10 +160,10 @@ public class BlushMakeupChanger : MonoBehaviour
         // Captured on every call, even for a paint stroke, so the eraser can be returned to where
         // it started.
         pos = foundationEraser.GetComponent<RectTransform>().anchoredPosition;
-        // ChicksBrush arms painting; Remover arms the eraser only while
+        // ChicksBrush arms painting once a shade is chosen; Remover arms the eraser only while
         // ButtonToolSelection.Instance.itemIndex is 1, and in any other case isBrush keeps its
         // value while scrolling is still locked below.
-        if (item == "ChicksBrush")
+        if (item == "ChicksBrush" && index != -1)
         {
             isBrush = true;
             cbt = brushType.ChicksBrush;

@@ -149,10 +149,10 @@ public class EyeLeashesMakeupChanger : MonoBehaviour
         Debug.Log("Inside Eyelashes");
         // Saved on each arming so erasing can end with the eraser back at its start.
         pos = Remover.GetComponent<RectTransform>().anchoredPosition;
-        // EyeLinerBrush arms painting; Remover arms the eraser only while
+        // EyeLinerBrush arms painting once a shade is chosen; Remover arms the eraser only while
         // ButtonToolSelection.Instance.itemIndex is 2, and any other case leaves IsActive
         // unchanged, though scrolling is still stopped below.
-        if (item == "EyeLinerBrush")
+        if (item == "EyeLinerBrush" && LashesIndex != -1)
         {
             IsActive = true;
             eyeLinerType = brushType.eyelinerBrush;

@@ -71,7 +71,7 @@ public class EyeShadowMakeupChanger : MonoBehaviour
     public void ActiveEyeBackBrush(string item)
     {
         pos = shadowRemover.GetComponent<RectTransform>().anchoredPosition;
-        if (item == "ShadowBrush")
+        if (item == "ShadowBrush" && eIndex != -1)
         {
             IsActive = true;
             ShadowType = brushType.eyeShadowBrush;

@@ -66,7 +66,7 @@ public class LipStickMakeupChanger : MonoBehaviour
     public void ActivateLipstickBrush(string item)
     {
         pos = LipstickRemover.GetComponent<RectTransform>().anchoredPosition;
-        if(item=="LipStick")
+        if(item=="LipStick" && LipstickIndex != -1)
         {
             IsActive = true;
             lipStickType = brushType.LipStick;

@@ -673,8 +673,8 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
             for (int i = 0; i < PivotIndicator.Length; i++) {
                 PivotIndicator[i].color = new Color32(255, 255, 255, 180);
             }
+            PivotIndicator[Cindex].color = new Color32(111, 111, 111, 180);
 
-            PlayerManager.MakeUpSelectedIndex = Cindex;
             // With GameManager.Index at 3, any page other than 0 hides the lens panel in every
             // scene.
             if (GameManager.instance.Index == 3 && Cindex != 0)

@@ -27,12 +27,13 @@ public class MakeupTests
     {
         var game = Makeup(new[] { "ButtonToolSelection.ToolSelection " + tool }.Concat(Game.Hold(buttons + "2", Face)).Concat(new[] {
             "show " + overlay, "show " + buttons + "2", "up", "show " + buttons + "2", change + " 0", brush }).Concat(Stroke)
-            .Concat(new[] { "show " + overlay, remover }).Concat(Stroke).Append("show " + overlay).ToArray());
+            .Concat(new[] { "show " + overlay, remover }).Concat(Stroke).Append(brush).Concat(Stroke).Append("show " + overlay).ToArray());
         // Radius 10 around overlay pixel (128,100), in shade 2's colour.
         Assert.Contains("bounds=118,90-138,110 first=153,128,76,255", game.Show(overlay, 0));
         Assert.Contains("active=False", game.Show(buttons + "2", 0));
         Assert.Contains("active=True", game.Show(buttons + "2", 1));
         Assert.Contains("first=51,128,76,255", game.Show(overlay, 1));
+        // After a release no shade is chosen, so the brush arms nothing and paints nothing.
         Assert.Contains("painted=0", game.Show(overlay));
     }
 
@@ -65,13 +66,15 @@ public class MakeupTests
     {
         var game = Makeup(new[] { "LensMakeupChanger.LensPanelActivate", "show content" }.Concat(Game.Hold("Blush1", Face)).Concat(new[] {
             "up", "show brush", "down 540 960 ScrollSnapRectScript", "move 440 960", "move 340 960", "move 240 960", "up", "wait 1",
-            "show content", "show LensPanelGO", "show foundationEraser", "show brush" }).ToArray());
+            "show content", "show LensPanelGO", "show foundationEraser", "show brush", "show PivotIndicator0", "show PivotIndicator1" }).ToArray());
         Assert.Contains("pos=(2700,0)", game.Show("content", 0));
         Assert.Contains("pos=(1620,0)", game.Show("content"));
         Assert.Contains("active=False", game.Show("LensPanelGO"));
         Assert.Contains("active=True", game.Show("foundationEraser"));
         Assert.Contains("pos=(-400,-650)", game.Show("brush", 0));
         Assert.Contains("pos=(-400,-700)", game.Show("brush"));
+        Assert.Contains("color=255,255,255,180", game.Show("PivotIndicator0"));
+        Assert.Contains("color=111,111,111,180", game.Show("PivotIndicator1"));
     }
 
     [Theory]
