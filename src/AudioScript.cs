@@ -19,7 +19,8 @@ public class AudioScript : MonoBehaviour
         }
         else
         {
-            Destroy(this);
+            Destroy(gameObject);
+            return;
         }
         
         foreach (var item in music)

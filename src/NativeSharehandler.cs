@@ -30,6 +30,7 @@ public class NativeSharehandler : MonoBehaviour
         screen.Apply();
         filePath = Path.Combine(Application.persistentDataPath, "DollScreenshot.png");
         File.WriteAllBytes(filePath, screen.EncodeToPNG());
+        Destroy(screen);
         Debug.Log("Screenshot saved " + filePath);
     }
 

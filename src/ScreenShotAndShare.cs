@@ -74,6 +74,9 @@ public class ScreenShotAndShare : MonoBehaviour {
         RenderTexture.ReleaseTemporary(tempRT);
 
         Texture2D tempTex = CapturedScreenshot;
+        // A sprite left from the last capture wraps the same texture: destroy it before making a new one.
+        if (ScreenShotImage.sprite != null && ScreenShotImage.sprite.texture == tempTex)
+            Destroy(ScreenShotImage.sprite);
         Sprite newSprite = Sprite.Create(tempTex, new Rect(0, 0, tempTex.width, tempTex.height), new Vector2(0.5f, 0.5f));
         ScreenShotImage.sprite = newSprite;
 
@@ -105,7 +108,8 @@ public class ScreenShotAndShare : MonoBehaviour {
     {
         ScreenShotPanel.SetActive(false);
         PlayerManager.isZoomEnable = true;
-        PinchZoomPan.Instance.canvas.renderMode = RenderMode.ScreenSpaceOverlay;
+        if (PinchZoomPan.Instance)
+            PinchZoomPan.Instance.canvas.renderMode = RenderMode.ScreenSpaceOverlay;
     }
 
     IEnumerator CloseSSDelay()

@@ -158,7 +158,7 @@ public class UIMenuHandler : MonoBehaviour
         AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
         intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<String>("ACTION_SEND"));
 
-        intentObject.Call<AndroidJavaObject>("setType", "text/link");
+        intentObject.Call<AndroidJavaObject>("setType", "text/plain");
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<String>("EXTRA_SUBJECT"), subject);
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<String>("EXTRA_TEXT"), body); AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 

@@ -76,7 +76,7 @@ public class StartTests
     {
         var game = Game.Launch("UIMenuHandler.shareText", "UIMenuHandler.OpenAndroidGallery");
         var intents = game.Lines("startActivity");
-        Assert.Contains("action=android.intent.action.SEND; type=text/link; android.intent.extra.SUBJECT=Doll MakeUp", intents[0]);
+        Assert.Contains("action=android.intent.action.SEND; type=text/plain; android.intent.extra.SUBJECT=Doll MakeUp", intents[0]);
         Assert.Contains("action=android.intent.action.GET_CONTENT; android.intent.extra.STREAM=/storage/emulated/0/DCIM/Studio; type=image/jpeg", intents[1]);
     }
 
