@@ -81,9 +81,9 @@ public class PlayerManager : MonoBehaviour
 
     #region LocalNotificationSetup
     internal static string AdsAndroidBannerId = "ADMOB_ANDROID_BANNER_ID ";//google id
-    internal static string p_AdsAndroidTestBannerId  = "ADMOB_ANDROID_BANNER_ID";
+    internal static string AdsAndroidTestBannerId = "ADMOB_ANDROID_BANNER_ID";
     internal static string AdsAndroidInterstitialId = "ADMOB_ANDROID_INTERSTITIAL_ID";//google id
-    internal static string p_AdsAndroidTestInterstitialId = "ADMOB_ANDROID_INTERSTITIAL_ID";
+    internal static string AdsAndroidTestInterstitialId = "ADMOB_ANDROID_INTERSTITIAL_ID";
 
 
 
@@ -125,9 +125,9 @@ public class PlayerManager : MonoBehaviour
 
 
     internal static string AdsiOSBannerId = "ADMOB_IOS_BANNER_ID";
-    internal static string T_AdsiOSTestBannerId = "ADMOB_IOS_TEST_BANNER_ID";
+    internal static string AdsiOSTestBannerId = "ADMOB_IOS_TEST_BANNER_ID";
     internal static string AdsiOSInterstitialId = "ADMOB_IOS_INTERSTITIAL_ID";
-    internal static string T_AdsiOSTestInterstitialId = "ADMOB_IOS_TEST_INTERSTITIAL_ID";
+    internal static string AdsiOSTestInterstitialId = "ADMOB_IOS_TEST_INTERSTITIAL_ID";
 
     internal static string IAPPurchaseProductID = "";
     internal static string RemoveAdsPrice = "";

@@ -32,32 +32,32 @@ namespace BriviRel
             {
                 if (Application.platform == RuntimePlatform.Android)
                 {
-                    currentAdsId = IsTest? PlayerManager.p_AdsAndroidTestBannerId : PlayerManager.AdsAndroidBannerId;
+                    currentAdsId = IsTest? PlayerManager.AdsAndroidTestBannerId : PlayerManager.AdsAndroidBannerId;
                 }
                 else if (Application.platform == RuntimePlatform.OSXPlayer ||
                          Application.platform == RuntimePlatform.IPhonePlayer)
                 {
-                    currentAdsId = IsTest? PlayerManager.T_AdsiOSTestBannerId : PlayerManager.AdsiOSBannerId;
+                    currentAdsId = IsTest? PlayerManager.AdsiOSTestBannerId : PlayerManager.AdsiOSBannerId;
                 }
                 else
                 {
-                    currentAdsId = IsTest? PlayerManager.T_AdsiOSTestBannerId : PlayerManager.AdsiOSBannerId;
+                    currentAdsId = IsTest? PlayerManager.AdsiOSTestBannerId : PlayerManager.AdsiOSBannerId;
                 }
             }
             else if (tp == AdsType.Interstitial)
             {
                 if (Application.platform == RuntimePlatform.Android)
                 {
-                    currentAdsId = IsTest? PlayerManager.p_AdsAndroidTestInterstitialId : PlayerManager.AdsAndroidInterstitialId;
+                    currentAdsId = IsTest? PlayerManager.AdsAndroidTestInterstitialId : PlayerManager.AdsAndroidInterstitialId;
                 }
                 else if (Application.platform == RuntimePlatform.OSXPlayer ||
                          Application.platform == RuntimePlatform.IPhonePlayer)
                 {
-                    currentAdsId = IsTest? PlayerManager.T_AdsiOSTestInterstitialId : PlayerManager.AdsiOSInterstitialId;
+                    currentAdsId = IsTest? PlayerManager.AdsiOSTestInterstitialId : PlayerManager.AdsiOSInterstitialId;
                 }
                 else
                 {
-                    currentAdsId = IsTest? PlayerManager.T_AdsiOSTestInterstitialId : PlayerManager.AdsiOSInterstitialId;
+                    currentAdsId = IsTest? PlayerManager.AdsiOSTestInterstitialId : PlayerManager.AdsiOSInterstitialId;
                 }
             }
             return currentAdsId;
