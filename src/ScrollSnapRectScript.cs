@@ -220,9 +220,9 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
             {
                 // Every indicator gets the light tint and the saved page gets the darker one;
                 // PivotIndicator is indexed by page, so it needs an entry for the saved index.
-                for (int fc = 0; fc < PivotIndicator.Length; fc++)
+                for (int i = 0; i < PivotIndicator.Length; i++)
                 {
-                    PivotIndicator[fc].color = new Color32(255, 255, 255, 180);
+                    PivotIndicator[i].color = new Color32(255, 255, 255, 180);
                 }
                 PivotIndicator[PlayerManager.MakeUpSelectedIndex].color = new Color32(111, 111, 111, 180);
                 PivotPanel.SetActive(true);
@@ -231,25 +231,25 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
                 }
             }
             else if (SceneManager.GetActiveScene().name == PlayerManager.SceneNames.Dressup.ToString()) {
-                for (int ff = 0; ff < PivotIndicator.Length; ff++) {
-                    PivotIndicator[ff].color = new Color32(255, 255, 255, 180);
+                for (int i = 0; i < PivotIndicator.Length; i++) {
+                    PivotIndicator[i].color = new Color32(255, 255, 255, 180);
                 }
                 PivotIndicator[PlayerManager.DressUpSelectedIndex].color = new Color32(111, 111, 111, 180);
                 PivotPanel.SetActive(true);
             }
             else if (SceneManager.GetActiveScene().name == PlayerManager.SceneNames.Spa.ToString())
             {
-                for (int fi = 0; fi < PivotIndicator.Length; fi++)
+                for (int i = 0; i < PivotIndicator.Length; i++)
                 {
-                    PivotIndicator[fi].color = new Color32(255, 255, 255, 180);
+                    PivotIndicator[i].color = new Color32(255, 255, 255, 180);
                 }
                 PivotIndicator[PlayerManager.SpaSelectedIndex].color = new Color32(111, 111, 111, 180);
                 PivotPanel.SetActive(true);
                 // On a restored Spa scene the step buttons are shown at once, because no sweep
                 // runs.
-                for (int fj = 0; fj < Buttons.Length; fj++)
+                for (int i = 0; i < Buttons.Length; i++)
                 {
-                    Buttons[fj].SetActive(true);
+                    Buttons[i].SetActive(true);
                 }
             }
         }
@@ -360,7 +360,6 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
     void SmoothMoveToPage(int aPageIndex) {
         aPageIndex = Mathf.Clamp(aPageIndex, 0, _pageCount - 1);
         _lerpTo = _pagePositions[aPageIndex];
-        _container.anchoredPosition= _container.anchoredPosition;
         _lerp = true;
         _currentPage = aPageIndex;
     }
@@ -485,21 +484,21 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
         LipStickMakeupChanger.Instance.LipstickGO.GetComponent<RectTransform>().anchoredPosition = LipStickMakeupChanger.Instance.LipstickGO.GetComponent<ReduceSize>().OrignalPos;
         LipStickMakeupChanger.Instance.lipStickType = LipStickMakeupChanger.brushType.None;
 
-        for (int fk = 0; fk < BlushMakeupChanger.Instance.foundationGO.Length; fk++)
+        for (int i = 0; i < BlushMakeupChanger.Instance.foundationGO.Length; i++)
         {
-            BlushMakeupChanger.Instance.foundationGO[fk].SetActive(true);
+            BlushMakeupChanger.Instance.foundationGO[i].SetActive(true);
         }
-        for (int fl = 0; fl < EyeLeashesMakeupChanger.Instance.EyeLashesButtons.Length; fl++)
+        for (int i = 0; i < EyeLeashesMakeupChanger.Instance.EyeLashesButtons.Length; i++)
         {
-            EyeLeashesMakeupChanger.Instance.EyeLashesButtons[fl].SetActive(true);
+            EyeLeashesMakeupChanger.Instance.EyeLashesButtons[i].SetActive(true);
         }
-        for (int fm = 0; fm < EyeShadowMakeupChanger.Instance.eyeShadowImage.Length; fm++)
+        for (int i = 0; i < EyeShadowMakeupChanger.Instance.eyeShadowImage.Length; i++)
         {
-            EyeShadowMakeupChanger.Instance.eyeShadowImage[fm].SetActive(true);
+            EyeShadowMakeupChanger.Instance.eyeShadowImage[i].SetActive(true);
         }
-        for (int fn = 0; fn < LipStickMakeupChanger.Instance.OriginalLipstickButtons.Length; fn++)
+        for (int i = 0; i < LipStickMakeupChanger.Instance.OriginalLipstickButtons.Length; i++)
         {
-            LipStickMakeupChanger.Instance.OriginalLipstickButtons[fn].SetActive(true);
+            LipStickMakeupChanger.Instance.OriginalLipstickButtons[i].SetActive(true);
         }
 
         StartCoroutine(MakeUpToolReset());
@@ -700,9 +699,9 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
             }
             else if (SceneManager.GetActiveScene().name == PlayerManager.SceneNames.Spa.ToString()) {
                 PlayerManager.SpaSelectedIndex = Cindex;
-                for (int fg = 0; fg < Buttons.Length; fg++)
+                for (int i = 0; i < Buttons.Length; i++)
                 {
-                    Buttons[fg].SetActive(true);
+                    Buttons[i].SetActive(true);
                 }
             }
         }
@@ -716,9 +715,9 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
     /// </summary>
     public void SpaNextButton()
     {
-        for (int fh = 0; fh < Buttons.Length; fh++)
+        for (int i = 0; i < Buttons.Length; i++)
         {
-            Buttons[fh].SetActive(false);
+            Buttons[i].SetActive(false);
         }
         PlayerManager.SpaSelectedIndex += 1;
         PlayerManager.SpaSelectedIndex = Mathf.Clamp(PlayerManager.SpaSelectedIndex, 0, _pageCount - 1);
@@ -738,9 +737,9 @@ public class ScrollSnapRectScript : MonoBehaviour, IBeginDragHandler, IEndDragHa
     /// </summary>
     public void SpaPreviousButton()
     {
-        for (int fg = 0; fg < Buttons.Length; fg++)
+        for (int i = 0; i < Buttons.Length; i++)
         {
-            Buttons[fg].SetActive(false);
+            Buttons[i].SetActive(false);
         }
         PlayerManager.SpaSelectedIndex -= 1;
         PlayerManager.SpaSelectedIndex = Mathf.Clamp(PlayerManager.SpaSelectedIndex, 0, _pageCount - 1);
