@@ -218,7 +218,7 @@ public class BlushMakeupChanger : MonoBehaviour
         }
         else if (cbt == brushType.Remover)
         {
-            foundationEraser.GetComponent<RectTransform>().anchoredPosition = (Vector2)pos;
+            foundationEraser.GetComponent<RectTransform>().anchoredPosition = pos;
             isBrush = false;
             cbt = brushType.None;
             stopHorizontalMovement.gameObject.GetComponent<ScrollRect>().horizontal = true;
@@ -264,7 +264,7 @@ public class BlushMakeupChanger : MonoBehaviour
             Vector3 pos = brush.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
             // Moves the origin from the screen's bottom-left corner to its centre: on a 1080x1920
             // screen, a pointer at (540, 960) with a zero child offset gives localPosition (0, 0).
-            foundationBrushPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + (Vector3)Input.mousePosition - pos * SetImageResolution.Instance.scal;
+            foundationBrushPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + Input.mousePosition - pos * SetImageResolution.Instance.scal;
             // The brush's anchoredPosition is what gets passed below as the screen point.
             localPoint = foundationBrushPos.anchoredPosition;
 
@@ -284,12 +284,11 @@ public class BlushMakeupChanger : MonoBehaviour
         else if (cbt == brushType.Remover)
         {
             Vector3 pos = foundationEraser.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
-            RemoverPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + (Vector3)Input.mousePosition - pos * SetImageResolution.Instance.scal;
+            RemoverPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + Input.mousePosition - pos * SetImageResolution.Instance.scal;
             localPoint = RemoverPos.anchoredPosition;
 
-            float value = 100 * 1;
             // The eraser always uses radius 100, whatever circleRadius holds.
-            Radius = Mathf.RoundToInt(value);
+            Radius = 100;
             //Set Circle 
             Vector2 mousePos = Vector2.zero;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(foundationImage.rectTransform, localPoint, Camera.main, out mousePos);

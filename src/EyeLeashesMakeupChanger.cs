@@ -185,7 +185,7 @@ public class EyeLeashesMakeupChanger : MonoBehaviour
         else if (eyeLinerType == brushType.Remover)
         {
             Debug.Log("Inside Deactivate");
-            Remover.GetComponent<RectTransform>().anchoredPosition = (Vector2)pos;
+            Remover.GetComponent<RectTransform>().anchoredPosition = pos;
             // Erasing may have rotated the eraser, so the rotation kept in
             // ReduceSize.OrignalRotation is restored as well.
             Remover.transform.rotation = Remover.GetComponent<ReduceSize>().OrignalRotation;
@@ -240,7 +240,7 @@ public class EyeLeashesMakeupChanger : MonoBehaviour
             Vector3 pos = EyeLashesBrush.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
             // Moves the origin to the screen centre: a 1080x1920 screen with the pointer at (540,
             // 960) and no child offset gives (0, 0).
-            LinerBrushPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + (Vector3)Input.mousePosition - pos * SetImageResolution.Instance.scal;
+            LinerBrushPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + Input.mousePosition - pos * SetImageResolution.Instance.scal;
             localPoint = LinerBrushPos.anchoredPosition;
 
             Radius = Mathf.RoundToInt(circleRadius);
@@ -257,12 +257,11 @@ public class EyeLeashesMakeupChanger : MonoBehaviour
         else if (eyeLinerType == brushType.Remover)
         {
             Vector3 pos = Remover.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
-            EraserPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + (Vector3)Input.mousePosition - pos * SetImageResolution.Instance.scal;
+            EraserPos.transform.localPosition = new Vector3(-Screen.width / 2, -Screen.height / 2) + Input.mousePosition - pos * SetImageResolution.Instance.scal;
             localPoint = EraserPos.anchoredPosition;
 
-            float value = 100 * 1;
             // Fixed eraser radius of 100 pixels.
-            Radius = Mathf.RoundToInt(value);
+            Radius = 100;
             //Set Circle 
             Vector2 mousePos = Vector2.zero;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(EyeLashesImage.rectTransform, localPoint, Camera.main, out mousePos);

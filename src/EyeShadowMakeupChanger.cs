@@ -61,7 +61,7 @@ public class EyeShadowMakeupChanger : MonoBehaviour
         if (eIndex != sIndex)
         {
             eIndex = sIndex;
-            ShadowBrushGO.GetComponent<UnityEngine.UI.Image>().sprite = eyeBrushSprits[sIndex];
+            ShadowBrushGO.GetComponent<Image>().sprite = eyeBrushSprits[sIndex];
             for (int i = 0; i < eyeShadowImage.Length; i++)
             {
                 eyeShadowImage[i].SetActive(true);
@@ -91,7 +91,7 @@ public class EyeShadowMakeupChanger : MonoBehaviour
         {
             setButtonOff = false;
             eIndex = Index;
-            ShadowBrushGO.GetComponent<UnityEngine.UI.Image>().sprite = eyeBrushSprits[Index];
+            ShadowBrushGO.GetComponent<Image>().sprite = eyeBrushSprits[Index];
             for (int i = 0; i < eyeShadowImage.Length; i++)
             {
                 eyeShadowImage[i].SetActive(true);
@@ -146,7 +146,7 @@ public class EyeShadowMakeupChanger : MonoBehaviour
         Vector2 vect = Vector2.zero;
             if (ShadowType == brushType.eyeShadowBrush)
             {
-                UnityEngine.Vector3 Pivot = ShadowBrushGO.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
+                Vector3 Pivot = ShadowBrushGO.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
                 eyeBrushPos.localPosition = (new Vector3(-Screen.width / 2, -Screen.height / 2)) + Input.mousePosition - Pivot * SetImageResolution.Instance.scal;
                 vect = eyeBrushPos.anchoredPosition;
                 Radius = Mathf.RoundToInt(shadowRadius);
@@ -158,7 +158,7 @@ public class EyeShadowMakeupChanger : MonoBehaviour
             }
             else if (ShadowType == brushType.Remover)
             {
-                UnityEngine.Vector3 Pivot = shadowRemover.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
+                Vector3 Pivot = shadowRemover.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
                 RemoverPos.localPosition = (new Vector3(-Screen.width / 2, -Screen.height / 2)) + Input.mousePosition - Pivot * SetImageResolution.Instance.scal;
                 vect = RemoverPos.anchoredPosition;
                 float removerSize = 100;

@@ -70,7 +70,7 @@ public class FinalDollScript : MonoBehaviour
             headwears.sprite = ArrayHandler.Instance.Heardwear[PlayerManager.headwearsIndex];
         }
         
-        temp = Instantiate(particles[backgroundIndex], new Vector3(particles[backgroundIndex].transform.position.x, particles[backgroundIndex].transform.position.y, particles[backgroundIndex].transform.position.z), (particles[backgroundIndex].transform.rotation));
+        temp = Instantiate(particles[backgroundIndex], particles[backgroundIndex].transform.position, particles[backgroundIndex].transform.rotation);
        
     }
 
@@ -89,6 +89,6 @@ public class FinalDollScript : MonoBehaviour
         }
         PlayerManager.bgIndx = backgroundIndex;
         Bg.sprite = ArrayHandler.Instance.backgroundArray[PlayerManager.bgIndx];
-        temp = Instantiate(particles[backgroundIndex], new Vector3(particles[backgroundIndex].transform.position.x, particles[backgroundIndex].transform.position.y, particles[backgroundIndex].transform.position.z), (particles[backgroundIndex].transform.rotation));
+        temp = Instantiate(particles[backgroundIndex], particles[backgroundIndex].transform.position, particles[backgroundIndex].transform.rotation);
     }
 }

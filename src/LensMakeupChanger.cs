@@ -7,7 +7,7 @@ public class LensMakeupChanger : MonoBehaviour
     public static LensMakeupChanger Instance;
     public Image RightLens;
     public GameObject LensPanelGO;
-    public UnityEngine.UI.Scrollbar LensScrollbar;
+    public Scrollbar LensScrollbar;
     public GameObject selectParticles;
     public Transform position;
     bool IsLensActive = true;

@@ -55,7 +55,7 @@ public class LipStickMakeupChanger : MonoBehaviour
         {
             LipstickIndex = lipIndex;
             LipstickGO.SetActive(true);
-            LipstickGO.GetComponent<UnityEngine.UI.Image>().sprite = LipStickSprite[lipIndex];
+            LipstickGO.GetComponent<Image>().sprite = LipStickSprite[lipIndex];
             for (int i = 0; i < OriginalLipstickButtons.Length; i++)
             {
                 OriginalLipstickButtons[i].SetActive(true);
@@ -87,7 +87,7 @@ public class LipStickMakeupChanger : MonoBehaviour
             setButtonOff = false;
             LipstickIndex = Index;
             LipstickGO.SetActive(true);
-            LipstickGO.GetComponent<UnityEngine.UI.Image>().sprite = LipStickSprite[Index];
+            LipstickGO.GetComponent<Image>().sprite = LipStickSprite[Index];
             for (int i = 0; i < OriginalLipstickButtons.Length; i++)
             {
                 OriginalLipstickButtons[i].SetActive(true);
@@ -155,7 +155,7 @@ public class LipStickMakeupChanger : MonoBehaviour
         }
         else if (lipStickType == brushType.Eraser)
         {
-            UnityEngine.Vector3 Pivot = LipstickRemover.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
+            Vector3 Pivot = LipstickRemover.transform.GetChild(0).gameObject.GetComponent<RectTransform>().anchoredPosition;
             RemoverPos.localPosition = (new Vector3(-Screen.width / 2, -Screen.height / 2)) + Input.mousePosition - Pivot * SetImageResolution.Instance.scal;
             vect = RemoverPos.anchoredPosition;
             float removerSize = 100;

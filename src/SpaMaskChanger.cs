@@ -172,7 +172,7 @@ public class SpaMaskChanger : MonoBehaviour
 
 		if (tp == ProductType.Soap)
 		{
-			actualSoapTool.GetComponent<RectTransform>().anchoredPosition = (Vector2)actualSoapTool.GetComponent<ReduceSize> ().OrignalPos;
+			actualSoapTool.GetComponent<RectTransform>().anchoredPosition = actualSoapTool.GetComponent<ReduceSize> ().OrignalPos;
 			actualSoapTool.transform.rotation = actualSoapTool.GetComponent<ReduceSize> ().OrignalRotation;
 			soapDisapper.SetActive(true);
 			IsActive = false;
@@ -182,7 +182,7 @@ public class SpaMaskChanger : MonoBehaviour
 		{
 			DrawArea_1.gameObject.GetComponent<BoxCollider>().enabled = false;
 			DrawArea_1.gameObject.GetComponent<Animator>().enabled = false;
-			showerToo.GetComponent<RectTransform>().anchoredPosition = (Vector2)showerToo.GetComponent<ReduceSize> ().OrignalPos;
+			showerToo.GetComponent<RectTransform>().anchoredPosition = showerToo.GetComponent<ReduceSize> ().OrignalPos;
 			showerToo.transform.rotation = showerToo.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			showerButtonDisapp.SetActive (true);
@@ -191,7 +191,7 @@ public class SpaMaskChanger : MonoBehaviour
 		}
 		else if(tp == ProductType.Brush)
 		{
-			CramBrushTool.GetComponent<RectTransform>().anchoredPosition = (Vector2)CramBrushTool.GetComponent<ReduceSize> ().OrignalPos;
+			CramBrushTool.GetComponent<RectTransform>().anchoredPosition = CramBrushTool.GetComponent<ReduceSize> ().OrignalPos;
 			CramBrushTool.transform.rotation = CramBrushTool.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			CreamDisapper.SetActive (true);
@@ -204,7 +204,7 @@ public class SpaMaskChanger : MonoBehaviour
 			{
 				PimpleSpaRemover.pimple_Img[i].gameObject.GetComponent<BoxCollider>().enabled = false;
 			}
-			SteamTool.GetComponent<RectTransform>().anchoredPosition = (Vector2)SteamTool.GetComponent<ReduceSize> ().OrignalPos;
+			SteamTool.GetComponent<RectTransform>().anchoredPosition = SteamTool.GetComponent<ReduceSize> ().OrignalPos;
 			SteamTool.transform.rotation = SteamTool.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			SteamTool.transform.GetChild (0).gameObject.SetActive (false);
@@ -217,7 +217,7 @@ public class SpaMaskChanger : MonoBehaviour
 			{
 				PimpleSpaRemover.pimple_Img[i].gameObject.GetComponent<BoxCollider>().enabled = false;
 			}
-			PimpleTool.GetComponent<RectTransform>().anchoredPosition = (Vector2)PimpleTool.GetComponent<ReduceSize> ().OrignalPos;
+			PimpleTool.GetComponent<RectTransform>().anchoredPosition = PimpleTool.GetComponent<ReduceSize> ().OrignalPos;
 			PimpleTool.transform.rotation = PimpleTool.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			PimpleRemoverBtn.SetActive(true);
@@ -233,7 +233,7 @@ public class SpaMaskChanger : MonoBehaviour
 			{
 				EyebrowSpaRemover.EyeBrowImage[i].gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
-			EyebrowTool.GetComponent<RectTransform>().anchoredPosition = (Vector2)EyebrowTool.GetComponent<ReduceSize> ().OrignalPos;
+			EyebrowTool.GetComponent<RectTransform>().anchoredPosition = EyebrowTool.GetComponent<ReduceSize> ().OrignalPos;
 			EyebrowTool.transform.rotation = EyebrowTool.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			EyebrowBtn.SetActive (true);
@@ -242,7 +242,7 @@ public class SpaMaskChanger : MonoBehaviour
 		else if (tp == ProductType.Cotton) 
 		{
 			SpaTalcumPowder.Instance.body.GetComponent<BoxCollider> ().enabled = false;
-			talkamPowder.GetComponent<RectTransform>().anchoredPosition = (Vector2)talkamPowder.GetComponent<ReduceSize> ().OrignalPos;
+			talkamPowder.GetComponent<RectTransform>().anchoredPosition = talkamPowder.GetComponent<ReduceSize> ().OrignalPos;
 			talkamPowder.transform.rotation = talkamPowder.GetComponent<ReduceSize> ().OrignalRotation;
 			IsActive = false;
 			talkamPowder.transform.GetChild (0).gameObject.SetActive(false);

@@ -129,9 +129,6 @@ namespace BriviRel
             {
                 ShowAd();
             }
-            else
-            {
-            }
         }
         public void Call()
         {
