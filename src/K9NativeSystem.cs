@@ -93,9 +93,9 @@ public class K9NativeSystem : MonoBehaviour
 			msg = DatabaseScript.GetData (DatabaseKey.KAppUpdatedTime);
 			if (msg == string.Empty)
 				return true;
-			DateTime appInstaledTime = new DateTime(Convert.ToInt64(msg));
+			DateTime appUpdatedTime = new DateTime(Convert.ToInt64(msg));
 
-			if ((DateTime.Now.Subtract(appInstaledTime)).TotalSeconds >= Convert.ToDouble(PlayerManager.RateCompulsoryTimeSec))
+			if ((DateTime.Now.Subtract(appUpdatedTime)).TotalSeconds >= Convert.ToDouble(PlayerManager.RateCompulsoryTimeSec))
 			{
 				return true;
 			}
